@@ -1,0 +1,8 @@
+namespace MelvoLor.Models
+{
+    public class BlockedIP
+    {
+        public int Id { get; set; }
+        public string IPAddress { get; set; }
+    }
+}

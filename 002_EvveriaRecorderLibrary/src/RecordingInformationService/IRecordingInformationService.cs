@@ -1,0 +1,38 @@
+namespace EvveriaRecorderLibrary.RecordingInformationService {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="RecordingInformationService.IRecordingInformationService")]
+    public interface IRecordingInformationService {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/SubmitCallDetails", ReplyAction="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsResponse")]
+        CallDetailsResponse SubmitCallDetails(CallDetails details);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/SubmitCallDetails", ReplyAction="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsResponse")]
+        System.Threading.Tasks.Task<CallDetailsResponse> SubmitCallDetailsAsync(CallDetails details);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsExtended", ReplyAction="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsExtendedResponse")]
+        CallDetailsResponseExtended SubmitCallDetailsExtended(CallDetails details);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsExtended", ReplyAction="http://tempuri.org/IRecordingInformationService/SubmitCallDetailsExtendedResponse")]
+        System.Threading.Tasks.Task<CallDetailsResponseExtended> SubmitCallDetailsExtendedAsync(CallDetails details);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/CallTransferComplete", ReplyAction="http://tempuri.org/IRecordingInformationService/CallTransferCompleteResponse")]
+        bool CallTransferComplete(System.Guid CallID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/CallTransferComplete", ReplyAction="http://tempuri.org/IRecordingInformationService/CallTransferCompleteResponse")]
+        System.Threading.Tasks.Task<bool> CallTransferCompleteAsync(System.Guid CallID);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/IntermediaryNotification", ReplyAction="http://tempuri.org/IRecordingInformationService/IntermediaryNotificationResponse")]
+        bool IntermediaryNotification(System.Guid CallID, string Address);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/IntermediaryNotification", ReplyAction="http://tempuri.org/IRecordingInformationService/IntermediaryNotificationResponse")]
+        System.Threading.Tasks.Task<bool> IntermediaryNotificationAsync(System.Guid CallID, string Address);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetails", ReplyAction="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetailsResponse")]
+        CallDetailsResponse DummySubmitCallDetails(CallDetails details);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetails", ReplyAction="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetailsResponse")]
+        System.Threading.Tasks.Task<CallDetailsResponse> DummySubmitCallDetailsAsync(CallDetails details);
+    }
+}
