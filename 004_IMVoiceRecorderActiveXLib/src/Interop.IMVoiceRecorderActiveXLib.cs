@@ -244,6 +244,134 @@ namespace IMVoiceRecorderActiveXLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(13)]
         public virtual extern void GetAudioDataArray([In] int nSampleIndex, [In] int nSamplesCount, out int lpnTarget);
+
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_ConnectionEstablishedEventHandler ConnectionEstablished;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_ConnectionLostEventHandler ConnectionLost;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_CallButtonClickedEventHandler CallButtonClicked;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_ConversationStartEventHandler ConversationStart;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_ConversationEndEventHandler ConversationEnd;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_ConversationStreamEventHandler ConversationStream;
+        public virtual extern event _DIMVoiceRecorderActiveXEvents_LogMessageEventHandler LogMessage;
+    }
+
+    /// <summary>
+    /// What the component does with a conversation that it announces in ConversationStart.
+    /// </summary>
+    public enum eConversationStartAction
+    {
+        eCSA_Ignore = 0,
+        eCSA_Record = 1
+    }
+
+    /// <summary>
+    /// The event interface that the server object calls on its connection point.
+    /// </summary>
+    [ComImport]
+    [Guid("FDF97B97-8637-4BF5-AE4D-859281169972")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface _DIMVoiceRecorderActiveXEvents
+    {
+        [DispId(1)]
+        void ConnectionEstablished(int nConnId, int nClientProcessId, string strClientName, int nClientVersion);
+
+        [DispId(2)]
+        void ConnectionLost(int nConnId);
+
+        [DispId(3)]
+        void CallButtonClicked(int nConnId, string strButtonName, string strOtherParty);
+
+        [DispId(4)]
+        void ConversationStart(int nConnId, int nId, string strLocalParty, string strOtherParty, ref eConversationStartAction eAction, ref string strFileName);
+
+        [DispId(5)]
+        void ConversationEnd(int nConnId, int nId, string strFileName);
+
+        [DispId(6)]
+        void ConversationStream(int nConnId, int nId, int nSamplesCount);
+
+        [DispId(7)]
+        void LogMessage(int nLevel, string strMessage);
+    }
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_ConnectionEstablishedEventHandler(int nConnId, int nClientProcessId, string strClientName, int nClientVersion);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_ConnectionLostEventHandler(int nConnId);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_CallButtonClickedEventHandler(int nConnId, string strButtonName, string strOtherParty);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_ConversationStartEventHandler(int nConnId, int nId, string strLocalParty, string strOtherParty, ref eConversationStartAction eAction, ref string strFileName);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_ConversationEndEventHandler(int nConnId, int nId, string strFileName);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_ConversationStreamEventHandler(int nConnId, int nId, int nSamplesCount);
+
+    [ComVisible(false)]
+    public delegate void _DIMVoiceRecorderActiveXEvents_LogMessageEventHandler(int nLevel, string strMessage);
+
+    /// <summary>
+    /// The managed events of the event interface; the runtime routes them to the event provider.
+    /// </summary>
+    [ComEventInterface(typeof(_DIMVoiceRecorderActiveXEvents), typeof(_DIMVoiceRecorderActiveXEvents_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DIMVoiceRecorderActiveXEvents_Event
+    {
+        event _DIMVoiceRecorderActiveXEvents_ConnectionEstablishedEventHandler ConnectionEstablished;
+        event _DIMVoiceRecorderActiveXEvents_ConnectionLostEventHandler ConnectionLost;
+        event _DIMVoiceRecorderActiveXEvents_CallButtonClickedEventHandler CallButtonClicked;
+        event _DIMVoiceRecorderActiveXEvents_ConversationStartEventHandler ConversationStart;
+        event _DIMVoiceRecorderActiveXEvents_ConversationEndEventHandler ConversationEnd;
+        event _DIMVoiceRecorderActiveXEvents_ConversationStreamEventHandler ConversationStream;
+        event _DIMVoiceRecorderActiveXEvents_LogMessageEventHandler LogMessage;
+    }
+
+    /// <summary>
+    /// The coclass interface: creating it creates IMVoiceRecorderActiveXClass.
+    /// </summary>
+    [ComImport]
+    [Guid("F6B88B1E-519B-46E8-A749-C5448E90E62B")]
+    [CoClass(typeof(IMVoiceRecorderActiveXClass))]
+    public interface IMVoiceRecorderActiveX : _DIMVoiceRecorderActiveX, _DIMVoiceRecorderActiveXEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The event interface's members of the provider; the add and remove methods are in the other part.
+    /// </summary>
+    internal sealed partial class _DIMVoiceRecorderActiveXEvents_EventProvider
+    {
+        event _DIMVoiceRecorderActiveXEvents_ConnectionEstablishedEventHandler _DIMVoiceRecorderActiveXEvents_Event.ConnectionEstablished { add { add_ConnectionEstablished(value); } remove { remove_ConnectionEstablished(value); } }
+        event _DIMVoiceRecorderActiveXEvents_ConnectionLostEventHandler _DIMVoiceRecorderActiveXEvents_Event.ConnectionLost { add { add_ConnectionLost(value); } remove { remove_ConnectionLost(value); } }
+        event _DIMVoiceRecorderActiveXEvents_CallButtonClickedEventHandler _DIMVoiceRecorderActiveXEvents_Event.CallButtonClicked { add { add_CallButtonClicked(value); } remove { remove_CallButtonClicked(value); } }
+        event _DIMVoiceRecorderActiveXEvents_ConversationStartEventHandler _DIMVoiceRecorderActiveXEvents_Event.ConversationStart { add { add_ConversationStart(value); } remove { remove_ConversationStart(value); } }
+        event _DIMVoiceRecorderActiveXEvents_ConversationEndEventHandler _DIMVoiceRecorderActiveXEvents_Event.ConversationEnd { add { add_ConversationEnd(value); } remove { remove_ConversationEnd(value); } }
+        event _DIMVoiceRecorderActiveXEvents_ConversationStreamEventHandler _DIMVoiceRecorderActiveXEvents_Event.ConversationStream { add { add_ConversationStream(value); } remove { remove_ConversationStream(value); } }
+        event _DIMVoiceRecorderActiveXEvents_LogMessageEventHandler _DIMVoiceRecorderActiveXEvents_Event.LogMessage { add { add_LogMessage(value); } remove { remove_LogMessage(value); } }
+
+        /// <summary>
+        /// Dispose runs this: every sink still advised is unadvised and the connection point released.
+        /// </summary>
+        ~_DIMVoiceRecorderActiveXEvents_EventProvider()
+        {
+            try
+            {
+                if (m_ConnectionPoint == null)
+                    return;
+                foreach (_DIMVoiceRecorderActiveXEvents_SinkHelper tmp in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+            }
+            catch (Exception)
+            {
+            }
+        }
     }
 
 }

@@ -83,7 +83,9 @@ namespace MelvoLor
         [Display(Name = "Skype")]
         Skype = 7,
         [Display(Name = "SmartTAP")]
-        SmartTAP = 8
+        SmartTAP = 8,
+        [Display(Name = "Office 365")]
+        o365 = 9
     }
 
     /// <summary>

@@ -35,4 +35,16 @@ namespace EvveriaRecorderLibrary.RecordingInformationService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetails", ReplyAction="http://tempuri.org/IRecordingInformationService/DummySubmitCallDetailsResponse")]
         System.Threading.Tasks.Task<CallDetailsResponse> DummySubmitCallDetailsAsync(CallDetails details);
     }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="CallDetails", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class CallDetails : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="CallDetailsResponse", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class CallDetailsResponse : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="CallDetailsResponseExtended", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class CallDetailsResponseExtended : object {
+    }
 }

@@ -29,4 +29,36 @@ namespace EvveriaRecorderLibrary.StatusInformationService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStatusInformationService/Diagnostics", ReplyAction="http://tempuri.org/IStatusInformationService/DiagnosticsResponse")]
         System.Threading.Tasks.Task<DiagnosticResponse> DiagnosticsAsync(DiagnosticInfo diagnosticInfo);
     }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatInfoRegular", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatInfoRegular : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatResponseRegular", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatResponseRegular : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatInfoS4B", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatInfoS4B : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatResponseS4B", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatResponseS4B : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatClientInfo", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatClientInfo : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="HeartbeatClientResponse", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class HeartbeatClientResponse : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="DiagnosticInfo", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class DiagnosticInfo : object {
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="DiagnosticResponse", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
+    public partial class DiagnosticResponse : object {
+    }
 }

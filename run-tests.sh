@@ -1,0 +1,6 @@
+#!/usr/bin/env bash
+# Builds everything and runs all tests, starting the services that the tests need first.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet test Backend.slnx
