@@ -2,5 +2,6 @@
 # Builds everything and runs all tests, starting the services that the tests need first.
 set -euo pipefail
 cd "$(dirname "$0")"
+./start-services.sh
 export MONO_IOMAP=all
 dotnet test Backend.slnx
