@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Backend.Tests.DatabaseTestsFirst", "Backend.Tests")]
 
 namespace Backend.Tests
 {
@@ -49,6 +53,18 @@ namespace Backend.Tests
             for (int i = 0; i < 600 && !condition(); i++)
                 Thread.Sleep(100);
             Assert.True(condition());
+        }
+    }
+
+    /// <summary>
+    /// Under Mono, Entity Framework's first query in a process that has already made a WCF client loses the app
+    /// config's connection strings (seen here), so the database tests run before the tests that use the services.
+    /// </summary>
+    public class DatabaseTestsFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.Contains(nameof(DatabaseTests)) ? 0 : 1).ThenBy(c => c.DisplayName);
         }
     }
 }

@@ -38,10 +38,62 @@ namespace EvveriaRecorderLibrary.RecordingInformationService {
     
     [System.Runtime.Serialization.DataContractAttribute(Name="CallDetails", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
     public partial class CallDetails : object {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Duration { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime StartTime { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsIncoming { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Extension { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PhoneNumber { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string OriginalIdentifier { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int CallType { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CustomerRef { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CustomerRefSecond { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Language { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AgentFirstName { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AgentLastName { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> SpecialCallType { get; set; }
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Name="CallDetailsResponse", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
     public partial class CallDetailsResponse : object {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid CallID { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid PartialKey { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> CustomerID { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.Guid> SiteID { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool DoNotUpload { get; set; }
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Name="CallDetailsResponseExtended", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]

@@ -56,9 +56,22 @@ namespace EvveriaRecorderLibrary.StatusInformationService {
     
     [System.Runtime.Serialization.DataContractAttribute(Name="DiagnosticInfo", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
     public partial class DiagnosticInfo : object {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string DiagnosticString { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string WindowsUsername { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Version { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime Timestamp { get; set; }
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Name="DiagnosticResponse", Namespace="http://schemas.datacontract.org/2004/07/EvveriaCloud.Models")]
     public partial class DiagnosticResponse : object {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool Success { get; set; }
     }
 }
