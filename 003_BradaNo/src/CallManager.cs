@@ -320,7 +320,7 @@ namespace BradaNo
         {
             if (fullpath == null)
                 return null;
-            return fullpath.Split('\\').Last();
+            return Path.GetFileName(fullpath);
         }
 
 
