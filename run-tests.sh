@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ./start-services.sh
 export MONO_IOMAP=all
-dotnet test Backend.slnx
+xvfb-run -a dotnet test Backend.slnx

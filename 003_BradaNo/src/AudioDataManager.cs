@@ -35,6 +35,11 @@ namespace BradaNo
                                 format = new WaveFormat(reader.WaveFormat.SampleRate, 16, reader.WaveFormat.Channels);
                                 writer = new WaveFileWriter(joined, format);
                             }
+                            if (reader.WaveFormat.Equals(format))
+                            {
+                                reader.CopyTo(writer);
+                                continue;
+                            }
                             ISampleProvider samples = reader.ToSampleProvider();
                             if (samples.WaveFormat.SampleRate != format.SampleRate)
                                 samples = new WdlResamplingSampleProvider(samples, format.SampleRate);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using MelvoLor;
 using Xunit;
 
@@ -88,7 +89,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void LocalLogger_WritesTodaysFile_AndDropsInternalErrors()
+        public async Task LocalLogger_WritesTodaysFile_AndDropsInternalErrors()
         {
             LocalLogger.LogFileLocation = null;
             LocalLogger.Log("lost");
@@ -103,7 +104,7 @@ namespace Backend.Tests
             Assert.EndsWith("Log-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".txt", LocalLogger.YesterdaysLogFilePath);
 
             string file = Path.Combine(folder, Path.GetFileName(LocalLogger.LastLogFilePath.Replace('\\', '/')));
-            TestFiles.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 2);
+            await TestFiles.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 2);
             string[] lines = File.ReadAllLines(file);
             Assert.EndsWith(" first entry", lines[0]);
             Assert.EndsWith(" second entry", lines[1]);
@@ -111,7 +112,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void AsyncLoop_RestartsAfterThrow_AndStopsOnCancellation()
+        public async Task AsyncLoop_RestartsAfterThrow_AndStopsOnCancellation()
         {
             int runs = 0;
             System.Threading.CancellationTokenSource source = null;
@@ -122,7 +123,7 @@ namespace Backend.Tests
                 if (runs == 3) source.Cancel();
             });
 
-            TestFiles.WaitFor(() => { lock (diagnostics) return diagnostics.Contains("Cancelation requested on TestLoop. Complying"); });
+            await TestFiles.WaitFor(() => { lock (diagnostics) return diagnostics.Contains("Cancelation requested on TestLoop. Complying"); });
             Assert.Equal(3, runs);
             Assert.Contains(errors, e => e.StartsWith("TestLoop loop unexpetedly terminated") && e.Contains("first run fails"));
             Assert.Equal(2, diagnostics.Count(d => d == "Initializing TestLoop"));

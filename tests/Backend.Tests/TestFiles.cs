@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -48,10 +48,10 @@ namespace Backend.Tests
             return stream.ToArray();
         }
 
-        public static void WaitFor(Func<bool> condition)
+        public static async Task WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 600 && !condition(); i++)
-                Thread.Sleep(100);
+                await Task.Delay(100);
             Assert.True(condition());
         }
     }
