@@ -259,7 +259,8 @@ namespace Backend.Tests
         }
 
         /// <summary>
-        /// Completes calls as ignored ones and waits until they have left the list without files.
+        /// Completes calls as ignored ones, one after the other (an ignored call clears the mark of the first call with
+        /// its ConnectionID), and waits until they have left the list without files.
         /// </summary>
         private async Task Finish(params Call[] calls)
         {
@@ -267,11 +268,12 @@ namespace Backend.Tests
             Output.SetCustomOutput(Output.OutputLevel.Diagnostic, t => { if (t == "Call marked as Ignore, Ignoring.") ignored++; });
             foreach (Call call in calls.Distinct())
             {
+                int before = ignored;
                 call.IgnoreCall = true;
                 call.MetaCompleted = true;
                 call.AudioCompleted = true;
+                await TestFiles.WaitFor(() => ignored == before + 1);
             }
-            await TestFiles.WaitFor(() => ignored == calls.Distinct().Count());
             Output.SetCustomOutput(Output.OutputLevel.Diagnostic, null);
         }
 

@@ -64,7 +64,14 @@ namespace Backend.Tests
             Assert.Contains("a.bin", both[0]);
             Assert.Contains("b.bin", both[0]);
 
-            Assert.ThrowsAny<Exception>(() => Mail.SendMailAsync("not an address", "Hello", null, "Body").Wait());
+            // A failure is written out and thrown on to the caller, and nothing is sent.
+            var errors = new List<string>();
+            Output.SetCustomOutput(Output.OutputLevel.Error, errors.Add);
+            string[] none = null;
+            Assert.ThrowsAny<FormatException>(() => none = NewMails(() => Mail.SendMailAsync("not an address", "Hello", null, "Body").GetAwaiter().GetResult()));
+            Output.SetCustomOutput(Output.OutputLevel.Error, null);
+            Assert.Null(none);
+            Assert.Single(errors);
         }
     }
 }
