@@ -24,7 +24,7 @@ namespace Backend.Tests
             DataConnections.OutputAllGeneratedQueries = false;
         }
 
-        public static void Sql(string database, string statement, params object[] values)
+        internal static void Sql(string database, string statement, params object[] values)
         {
             using (var connection = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=" + database))
             using (var command = new MySqlCommand(statement, connection))
@@ -39,7 +39,7 @@ namespace Backend.Tests
         /// <summary>
         /// A tenant database row and a customer that uses it, written through MainEntities.
         /// </summary>
-        public static MainCustomer NewCustomer(string dbName = "CCCloud3")
+        internal static MainCustomer NewCustomer(string dbName = "CCCloud3")
         {
             using (var main = DataConnections.GetMainEntities())
             {
