@@ -34,11 +34,11 @@ namespace IMVoiceRecorder
         public event _DIMVoiceRecorderActiveXEvents_ConversationStreamEventHandler ConversationStream;
         public event _DIMVoiceRecorderActiveXEvents_LogMessageEventHandler LogMessage;
 
-        public uint LogLevelMask { get; private set; }
+        private uint logLevelMask;
 
         public void InitializeVR(uint logLevelMask)
         {
-            LogLevelMask = logLevelMask;
+            this.logLevelMask = logLevelMask;
             client = LyncClient.GetClient();
             client.ConversationManager.ConversationAdded += ConversationAdded;
             client.LineTyped += LineTyped;
@@ -54,7 +54,7 @@ namespace IMVoiceRecorder
 
         public void SetLogLevel(uint logLevelMask)
         {
-            LogLevelMask = logLevelMask;
+            this.logLevelMask = logLevelMask;
         }
 
         /// <summary>
@@ -95,7 +95,8 @@ namespace IMVoiceRecorder
             File.Copy(conversation.AudioFile, file, true);
             activeConversationId = id;
             activeFile = file;
-            LogMessage?.Invoke(1, "Recording conversation " + id + " to " + file);
+            if (logLevelMask != 0)
+                LogMessage?.Invoke(1, "Recording conversation " + id + " to " + file);
         }
 
         private void End()

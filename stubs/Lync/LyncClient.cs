@@ -11,7 +11,7 @@ using Microsoft.Lync.Model.Conversation;
 
 namespace Microsoft.Lync.Model
 {
-    public enum ContactInformationType { FirstName, LastName, DisplayName }
+    public enum ContactInformationType { FirstName, LastName }
 
     public class Contact
     {
@@ -37,7 +37,6 @@ namespace Microsoft.Lync.Model
     public class ConversationManager
     {
         public event EventHandler<ConversationManagerEventArgs> ConversationAdded;
-        public event EventHandler<ConversationManagerEventArgs> ConversationRemoved;
         public IList<Conversation.Conversation> Conversations { get; } = new List<Conversation.Conversation>();
 
         internal void Add(Conversation.Conversation conversation)
@@ -49,7 +48,6 @@ namespace Microsoft.Lync.Model
         internal void Remove(Conversation.Conversation conversation)
         {
             Conversations.Remove(conversation);
-            ConversationRemoved?.Invoke(this, new ConversationManagerEventArgs { Conversation = conversation });
         }
     }
 
@@ -133,26 +131,22 @@ namespace Microsoft.Lync.Model
 
 namespace Microsoft.Lync.Model.Conversation
 {
-    public enum ModalityTypes { InstantMessage, AudioVideo }
+    public enum ModalityTypes { AudioVideo }
 
     public enum ModalityState { Disconnected, Connecting, Notified, Connected, OnHold }
 
     public class ModalityStateChangedEventArgs : EventArgs
     {
-        public ModalityState OldState { get; internal set; }
         public ModalityState NewState { get; internal set; }
     }
 
     public class Modality
     {
-        public ModalityState State { get; private set; }
         public event EventHandler<ModalityStateChangedEventArgs> ModalityStateChanged;
 
         internal void Change(ModalityState state)
         {
-            var args = new ModalityStateChangedEventArgs { OldState = State, NewState = state };
-            State = state;
-            ModalityStateChanged?.Invoke(this, args);
+            ModalityStateChanged?.Invoke(this, new ModalityStateChangedEventArgs { NewState = state });
         }
     }
 
@@ -165,11 +159,7 @@ namespace Microsoft.Lync.Model.Conversation
     public class Conversation
     {
         public IList<Participant> Participants { get; } = new List<Participant>();
-        public IDictionary<ModalityTypes, Modality> Modalities { get; } = new Dictionary<ModalityTypes, Modality>
-        {
-            { ModalityTypes.InstantMessage, new Modality() },
-            { ModalityTypes.AudioVideo, new Modality() }
-        };
+        public IDictionary<ModalityTypes, Modality> Modalities { get; } = new Dictionary<ModalityTypes, Modality> { { ModalityTypes.AudioVideo, new Modality() } };
 
         /// <summary>
         /// The wav file whose audio the call carries (for the recorder control's stand-in).

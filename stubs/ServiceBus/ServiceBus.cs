@@ -18,12 +18,11 @@ namespace Microsoft.ServiceBus.Messaging
 
     public class QueueClient
     {
-        public string Path { get; private set; }
         private string folder;
 
         public static QueueClient CreateFromConnectionString(string connectionString, string path)
         {
-            return new QueueClient { Path = path, folder = NamespaceManager.QueueFolder(connectionString, path) };
+            return new QueueClient { folder = NamespaceManager.QueueFolder(connectionString, path) };
         }
 
         public void Send(BrokeredMessage message)
@@ -31,7 +30,7 @@ namespace Microsoft.ServiceBus.Messaging
             Directory.CreateDirectory(folder);
             var lines = new List<string> { "Label: " + message.Label };
             lines.AddRange(message.Properties.Select(p => p.Key + ": " + p.Value));
-            File.WriteAllLines(System.IO.Path.Combine(folder, DateTime.UtcNow.Ticks + "-" + Guid.NewGuid() + ".msg"), lines);
+            File.WriteAllLines(Path.Combine(folder, DateTime.UtcNow.Ticks + "-" + Guid.NewGuid() + ".msg"), lines);
         }
 
         public Task SendAsync(BrokeredMessage message)
@@ -48,7 +47,6 @@ namespace Microsoft.ServiceBus.Messaging
 
     public class QueueDescription
     {
-        public string Path { get; internal set; }
         public MessageCountDetails MessageCountDetails { get; internal set; }
     }
 }
@@ -73,11 +71,10 @@ namespace Microsoft.ServiceBus
                 throw new MessagingEntityNotFoundException("Queue not found: " + path);
             return new QueueDescription
             {
-                Path = path,
                 MessageCountDetails = new MessageCountDetails
                 {
                     ActiveMessageCount = Directory.GetFiles(folder, "*.msg").Length,
-                    DeadLetterMessageCount = Directory.Exists(System.IO.Path.Combine(folder, "$DeadLetterQueue")) ? Directory.GetFiles(System.IO.Path.Combine(folder, "$DeadLetterQueue"), "*.msg").Length : 0
+                    DeadLetterMessageCount = Directory.Exists(Path.Combine(folder, "$DeadLetterQueue")) ? Directory.GetFiles(Path.Combine(folder, "$DeadLetterQueue"), "*.msg").Length : 0
                 }
             };
         }
@@ -88,7 +85,7 @@ namespace Microsoft.ServiceBus
             if (string.IsNullOrEmpty(root))
                 throw new ConfigurationErrorsException("The ServiceBusFolder app setting is missing");
             string endpoint = connectionString.Split(';').First(p => p.StartsWith("Endpoint=", StringComparison.OrdinalIgnoreCase)).Substring(9);
-            return System.IO.Path.Combine(root, new Uri(endpoint).Host, path);
+            return Path.Combine(root, new Uri(endpoint).Host, path);
         }
     }
 }
