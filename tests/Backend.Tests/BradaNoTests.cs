@@ -121,9 +121,11 @@ namespace Backend.Tests
         [Fact]
         public async Task HoldAndResume_JoinBothRecordingsIntoOneCall()
         {
+            // The second recording comes in another format: it is converted to the first one's.
+            File.WriteAllBytes(target + "wideband.wav", TestFiles.Wav(16000, 2, 1600));
             Type("call sip:customer@partner.example " + wav + " out");
             Type("hold");
-            Type("resume");
+            Type("resume " + target + "wideband.wav");
             Type("end");
             await TestFiles.WaitFor(() => Files("*.ccc_DONE").Length == 1);
 
@@ -131,8 +133,10 @@ namespace Backend.Tests
             Assert.False(kept.Item1.IsIncoming);
             Assert.Equal("customer@partner.example", kept.Item1.PhoneNumber);
             Assert.Equal(2, Files("*_" + kept.Item2.CallID + "_DONE").Length);
-            byte[] audio = AudioData(File.ReadAllBytes(wav));
-            Assert.Equal(audio.Concat(audio), UploadedAudio(kept.Item2));
+            byte[] audio = AudioData(File.ReadAllBytes(wav)), uploaded = UploadedAudio(kept.Item2);
+            Assert.Equal(audio, uploaded.Take(audio.Length));
+            // 1600 stereo frames at 16 kHz become about 800 mono 16-bit samples at 8 kHz.
+            Assert.InRange(uploaded.Length - audio.Length, 1500, 1700);
         }
 
         [Fact]
