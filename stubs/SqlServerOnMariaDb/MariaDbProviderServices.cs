@@ -36,24 +36,6 @@ namespace SqlServerOnMariaDb
             return SqlProviderServices.Instance.GetProviderManifest(manifestToken);
         }
 
-        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, System.Data.Entity.Core.Metadata.Edm.StoreItemCollection storeItemCollection)
-        {
-            bool wasOpen = connection.State == ConnectionState.Open;
-            try
-            {
-                if (!wasOpen) connection.Open();
-                return true;
-            }
-            catch (MySqlException)
-            {
-                return false;
-            }
-            finally
-            {
-                if (!wasOpen) connection.Close();
-            }
-        }
-
         /// <summary>
         /// Turns EF's T-SQL into MariaDB's dialect.
         /// </summary>
