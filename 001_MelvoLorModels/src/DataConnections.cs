@@ -58,9 +58,9 @@ namespace MelvoLor.Models
 
         public static CloudEntities GetCloudEntities(Guid CustomerID, bool OutputGeneratedQueries = false)
         {
-            // Opens a central context of its own that is never disposed by this method.
-            MainEntities MainEntities = GetMainEntities(false, false);
-            return GetCloudEntities(MainEntities, CustomerID, OutputGeneratedQueries);
+            // Opens a central context of its own for the lookup and disposes it.
+            using (MainEntities MainEntities = GetMainEntities(false, false))
+                return GetCloudEntities(MainEntities, CustomerID, OutputGeneratedQueries);
         }
 
         public static CloudEntities GetCloudEntities(MainEntities mainEntities, Guid CustomerID, bool OutputGeneratedQueries = false)
@@ -78,7 +78,8 @@ namespace MelvoLor.Models
 
             // Pass the Guid? on, so this resolves to the database-id overload and not to the
             // customer-id one.
-            return GetCloudEntities(GetMainEntities(), databaseId, OutputGeneratedQueries);
+            using (MainEntities mainEntities = GetMainEntities())
+                return GetCloudEntities(mainEntities, databaseId, OutputGeneratedQueries);
         }
 
         public static CloudEntities GetCloudEntities(MainEntities mainEntities, Guid? databaseId, bool OutputGeneratedQueries = false)
@@ -88,15 +89,17 @@ namespace MelvoLor.Models
 
             Databas db = mainEntities.Databases.Where(x => x.Id == databaseId).FirstOrDefault();
 
-            // An unknown id still builds a context, passing null name and server instead of
-            // returning null.
-            return GetCloudEntities(db?.DBName, db?.DBServer, OutputGeneratedQueries);
+            // An unknown id gives null, as a missing id does.
+            if (db == null)
+                return null;
+
+            return GetCloudEntities(db.DBName, db.DBServer, OutputGeneratedQueries);
         }
 
         public static List<CloudEntities> GetAllCloudEntities(bool OutputGeneratedQueries = false)
         {
-            MainEntities mainEntities = GetMainEntities();
-            return GetAllCloudEntities(mainEntities, OutputGeneratedQueries);
+            using (MainEntities mainEntities = GetMainEntities())
+                return GetAllCloudEntities(mainEntities, OutputGeneratedQueries);
         }
 
         /// <summary>
@@ -115,8 +118,8 @@ namespace MelvoLor.Models
 
         public static CloudEntities GetCurrentDefaultCloudEntities(bool OutputGeneratedQueries = false)
         {
-            MainEntities mainEntities = GetMainEntities();
-            return GetCurrentDefaultCloudEntities(mainEntities, OutputGeneratedQueries);
+            using (MainEntities mainEntities = GetMainEntities())
+                return GetCurrentDefaultCloudEntities(mainEntities, OutputGeneratedQueries);
         }
         public static CloudEntities GetCurrentDefaultCloudEntities(MainEntities mainEntities, bool OutputGeneratedQueries = false)
         {
@@ -130,8 +133,8 @@ namespace MelvoLor.Models
 
         public static Databas GetDefaultDatabaseObject()
         {
-            MainEntities mainEntities = GetMainEntities();
-            return GetDefaultDatabaseObject(mainEntities);
+            using (MainEntities mainEntities = GetMainEntities())
+                return GetDefaultDatabaseObject(mainEntities);
         }
 
         /// <summary>

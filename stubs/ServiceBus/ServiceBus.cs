@@ -19,6 +19,7 @@ namespace Microsoft.ServiceBus.Messaging
     public class QueueClient
     {
         private string folder;
+        private bool closed;
 
         public static QueueClient CreateFromConnectionString(string connectionString, string path)
         {
@@ -27,6 +28,8 @@ namespace Microsoft.ServiceBus.Messaging
 
         public void Send(BrokeredMessage message)
         {
+            if (closed)
+                throw new ObjectDisposedException(nameof(QueueClient));
             Directory.CreateDirectory(folder);
             var lines = new List<string> { "Label: " + message.Label };
             lines.AddRange(message.Properties.Select(p => p.Key + ": " + p.Value));
@@ -36,6 +39,14 @@ namespace Microsoft.ServiceBus.Messaging
         public Task SendAsync(BrokeredMessage message)
         {
             return Task.Run(() => Send(message));
+        }
+
+        /// <summary>
+        /// A folder queue holds no connection: a closed client only refuses to send.
+        /// </summary>
+        public void Close()
+        {
+            closed = true;
         }
     }
 

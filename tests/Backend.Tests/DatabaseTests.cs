@@ -76,7 +76,7 @@ namespace Backend.Tests
 
                 Assert.ThrowsAny<Exception>(() => DataConnections.GetCloudEntities(main, Guid.NewGuid()));
                 Assert.Null(DataConnections.GetCloudEntities((Guid?)null));
-                Assert.Contains("initial catalog=;", DataConnections.GetCloudEntities(main, (Guid?)Guid.NewGuid()).Database.Connection.ConnectionString);
+                Assert.Null(DataConnections.GetCloudEntities(main, (Guid?)Guid.NewGuid()));
                 Assert.Null(DataConnections.GetDatabaseObjectByName(main, "NoSuchDb"));
             }
         }

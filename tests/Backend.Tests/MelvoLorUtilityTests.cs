@@ -108,6 +108,18 @@ namespace Backend.Tests
             string[] lines = File.ReadAllLines(file);
             Assert.EndsWith(" first entry", lines[0]);
             Assert.EndsWith(" second entry", lines[1]);
+
+            // The log folder is missing when the flush comes: the entry waits for the next flush.
+            LocalLogger.OutputLogErrors = true;
+            LocalLogger.LogFileLocation = folder + "later";
+            LocalLogger.Log("waiting entry");
+            await TestFiles.WaitFor(() => { lock (errors) return errors.Any(e => e.StartsWith("LOG ERROR - Error saving log")); });
+            Directory.CreateDirectory(folder + "later");
+            LocalLogger.Log("next entry");
+            file = Path.Combine(folder + "later", Path.GetFileName(file));
+            await TestFiles.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 2);
+            Assert.EndsWith(" waiting entry", File.ReadAllLines(file)[0]);
+            LocalLogger.OutputLogErrors = false;
             LocalLogger.LogFileLocation = null;
         }
 

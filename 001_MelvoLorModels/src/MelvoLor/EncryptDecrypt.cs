@@ -137,8 +137,8 @@ namespace MelvoLor
         {
             try
             {
-                FileStream fs = File.OpenRead(EncryptedFilePath);
-                return Decrypt(fs, Password);
+                using (FileStream fs = File.OpenRead(EncryptedFilePath))
+                    return Decrypt(fs, Password);
             }
             catch (System.Exception e)
             {
@@ -201,7 +201,7 @@ namespace MelvoLor
             }
             catch (System.Exception e)
             {
-                System.Console.WriteLine("Error Decrypting: " + e);
+                Output.WriteError("Error Decrypting: " + e);
                 return null;
             }
         }

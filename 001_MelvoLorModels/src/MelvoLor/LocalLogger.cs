@@ -34,7 +34,7 @@ namespace MelvoLor
         public static string YesterdaysLogFilePath => LogFilePathFromDate(DateTime.Now.AddDays(-1));
 
         /// <summary>
-        /// Not synchronized; the queue and flag assume calls from one thread at a time.
+        /// Locked with the flag while entries are added or written, since the delayed flush runs on another thread.
         /// </summary>
         private static Queue<string> LogsQueue = new Queue<string>();
         /// <summary>
@@ -66,7 +66,8 @@ namespace MelvoLor
                     return;
 
                 //Enqueue all logs unless they contains an internal error message, locally
-                LogsQueue.Enqueue(DateTime.UtcNow.ToString() + " " + text);
+                lock (LogsQueue)
+                    LogsQueue.Enqueue(DateTime.UtcNow.ToString() + " " + text);
 
                 UpdateFile();
             }
@@ -90,24 +91,41 @@ namespace MelvoLor
         /// </summary>
         private static async void UpdateFile()
         {
-            if (TimerTriggered)
-                return;
+            lock (LogsQueue)
+            {
+                if (TimerTriggered)
+                    return;
 
-            // Timer will wait 5 seconds to collect valid logs, then execute the code
-            TimerTriggered = true;
+                // Timer will wait 5 seconds to collect valid logs, then execute the code
+                TimerTriggered = true;
+            }
             // Entries logged within these 5 seconds are written in the same batch.
             await Task.Delay(5000);
 
-            // Read all logs remaining in the queue to the file
+            // Read all logs remaining in the queue to the file; when the file can't be opened they stay queued for
+            // the next flush.
             // The using statement makes sure to reliably close the stream
-            using (StreamWriter file = new StreamWriter(LastLogFilePath, true))
+            lock (LogsQueue)
             {
-                while (LogsQueue.Count > 0)
+                try
                 {
-                    file.WriteLine(LogsQueue.Dequeue());
+                    using (StreamWriter file = new StreamWriter(LastLogFilePath, true))
+                    {
+                        while (LogsQueue.Count > 0)
+                        {
+                            file.WriteLine(LogsQueue.Dequeue());
+                        }
+                    }
                 }
-
-                TimerTriggered = false;
+                catch (Exception ex)
+                {
+                    if (OutputLogErrors)
+                        Output.WriteError("LOG ERROR - Error saving log:" + ex);
+                }
+                finally
+                {
+                    TimerTriggered = false;
+                }
             }
         }
     }

@@ -73,11 +73,12 @@ namespace MelvoLor
                 log.Properties["CallID"] = extraLogData.CallID;
 
                 ServiceBusClient.SendMessage(log, queueClient);
+                loggingdepth = 0;
             }
             catch (Exception e)
             {
                 // Each failure raises the depth before the retry recursion, so repeated failures
-                // reach the cap and stop.
+                // reach the cap and stop; a successful send resets it.
                 loggingdepth++;
                 Output.WriteError("Error logging: " + e);
 
@@ -101,7 +102,7 @@ namespace MelvoLor
                 catch (Exception f)
                 {
                     loggingdepth++;
-                    Output.WriteError("Error in logging error handler: " + e);
+                    Output.WriteError("Error in logging error handler: " + f);
                     Log("Logger", ErrorLevel.Error, "Error Logging: " + e + "\n\nException in handler: " + f, new ExtraLogData());
                 }
 

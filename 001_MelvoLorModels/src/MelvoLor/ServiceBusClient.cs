@@ -22,17 +22,35 @@ namespace MelvoLor
 
         public static void SendMessage(BrokeredMessage message, QueueClient client = null)
         {
-            // A null client falls back to a new client for the default queue.
-            if (client == null)
+            // A null client falls back to a new client for the default queue, which is closed after the send.
+            bool ownClient = client == null;
+            if (ownClient)
                 client = GetServiceBusClient();
-            client.Send(message);
+            try
+            {
+                client.Send(message);
+            }
+            finally
+            {
+                if (ownClient)
+                    client.Close();
+            }
         }
 
         public static async Task SendMessageAsync(BrokeredMessage message, QueueClient client = null)
         {
-            if (client == null)
+            bool ownClient = client == null;
+            if (ownClient)
                 client = GetServiceBusClient();
-            await client.SendAsync(message);
+            try
+            {
+                await client.SendAsync(message);
+            }
+            finally
+            {
+                if (ownClient)
+                    client.Close();
+            }
         }
 
         public static NamespaceManager GetNameSpaceManager()

@@ -12,7 +12,7 @@ namespace MelvoLor
                 return;
             try
             {
-                // A new queue client is made for each tracked event.
+                // A new queue client is made for each tracked event, and closed after the send.
                 QueueClient QueueClient = ServiceBusClient.GetServiceBusClient();
 
                 BrokeredMessage UseTracking = new BrokeredMessage();
@@ -26,7 +26,14 @@ namespace MelvoLor
                 UseTracking.Properties["CustomerName"] = CustomerName;
                 UseTracking.Properties["CustomerID"] = CustomerID;
 
-                ServiceBusClient.SendMessage(UseTracking, QueueClient);
+                try
+                {
+                    ServiceBusClient.SendMessage(UseTracking, QueueClient);
+                }
+                finally
+                {
+                    QueueClient.Close();
+                }
             }
             catch (Exception ex)
             {

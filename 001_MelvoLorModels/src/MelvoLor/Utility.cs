@@ -12,11 +12,12 @@ namespace MelvoLor
         {
             Output.WriteDiagnostic("Saving stream to: " + filepath);
             // Overwrites any existing file at the path.
-            var fileStream = File.Create(filepath);
-            // Rewinds first so the whole stream is copied; the stream must be seekable.
-            stream.Seek(0, SeekOrigin.Begin);
-            stream.CopyTo(fileStream);
-            fileStream.Close();
+            using (var fileStream = File.Create(filepath))
+            {
+                // Rewinds first so the whole stream is copied; the stream must be seekable.
+                stream.Seek(0, SeekOrigin.Begin);
+                stream.CopyTo(fileStream);
+            }
         }
 
         public static void AppendTextToFile(string filepath, string text, bool PrependTimestamp = true)
