@@ -101,9 +101,11 @@ namespace BradaNo
                 }
                 if (foundCall == null && PreviousIMVROtherPartyNumber != null)
                 {
-                    // Falls back to the previous other-party number; unlike the match above, this
-                    // leaves OnHold set.
+                    // Falls back to the previous other-party number; like the match above, this
+                    // clears OnHold.
                     foundCall = callsList.OrderByDescending(c => c.CreatedTime).FirstOrDefault(c => !c.MetaCompleted && c.OnHold == true && c.RecordingInstanceID != null && (c.OtherPartyFromIMVR == PreviousIMVROtherPartyNumber || c.RemoteAddress == PreviousIMVROtherPartyNumber));
+                    if (foundCall != null)
+                        foundCall.OnHold = false;
                 }
             }            
 
@@ -308,8 +310,8 @@ namespace BradaNo
             string filenameBase = GetFilenameOnly(call.RecordingFilename);
             if (filenameBase == null)
             {
-                // Colons are replaced because they are not allowed in Windows file names.
-                filenameBase = "Unkown_" + DateTime.Now.ToString().Replace(":",".");
+                // Colons and the date's slashes are replaced because they are not allowed in file names.
+                filenameBase = "Unkown_" + DateTime.Now.ToString().Replace(":",".").Replace("/",".");
             }
             // TargetDirectory is concatenated directly, so it must end with a path separator.
             string metaFilename = Shared.TargetDirectory + "MetaDataFor_" + filenameBase + ".meta" + filenameSuffix;

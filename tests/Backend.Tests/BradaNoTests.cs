@@ -331,6 +331,21 @@ namespace Backend.Tests
             string meta = File.ReadAllText(target + Files("MetaDataFor_*.meta").Single(f => !f.Contains(Files("*_TE_ERROR")[0].Replace("_TE_ERROR", ""))));
             Assert.Contains("RemoteAddress:tel:+4573737373", meta);
             await TestFiles.WaitFor(() => errors.Any(e => e.StartsWith("Error sending remote diagnostics")));
+
+            // A call without a recording is dumped under the time, written in a culture whose dates have slashes.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            try
+            {
+                Call unrecorded = CallManager.GetCallForRecording(7, 700, null, "+4574747474");
+                unrecorded.MetaCompleted = true;
+                unrecorded.AudioCompleted = true;
+                await TestFiles.WaitFor(() => Files("MetaDataFor_Unkown_*.meta").Length == 1);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
