@@ -44,8 +44,8 @@ namespace EvveriaRecorderLibrary
     {
       try
       {
-        // Replace removes every occurrence of the suffix, not only a trailing one.
-        string basePath = path.Replace(suffix, "");
+        // Only a trailing suffix is removed; the same text elsewhere in the path stays.
+        string basePath = path.EndsWith(suffix) ? path.Substring(0, path.Length - suffix.Length) : path;
         string newpath = basePath;
         int i = 0;
         while (System.IO.File.Exists(newpath))
