@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BradaNo;
@@ -24,6 +25,7 @@ namespace Backend.Tests
     public class BradaNoTests : IDisposable
     {
         private static readonly LyncClient Lync;
+        private static readonly SynchronizationContext UiContext;
         private readonly string cloudFolder = TestFiles.NewFolder();
         private readonly string target = TestFiles.NewFolder();
         private readonly string wav;
@@ -32,7 +34,19 @@ namespace Backend.Tests
 
         static BradaNoTests()
         {
-            // The tests have no message loop: the prompt's form must not take over the test thread's context.
+            // As in the program, one thread with a message loop and the program's synchronization context plays what the
+            // prompt's test types. It is the first to make that context: under Mono, every instance posts to that thread.
+            var started = new TaskCompletionSource<SynchronizationContext>();
+            var ui = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                started.SetResult(SynchronizationContext.Current);
+                Application.Run();
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            UiContext = started.Task.Result;
+            // The other tests have no message loop: no form may take over a test thread's context.
             WindowsFormsSynchronizationContext.AutoInstall = false;
             MetaDataMonitor.Start();
             BradaNo.Program.StartRecorder(new IMVoiceRecorderControl());
@@ -146,17 +160,23 @@ namespace Backend.Tests
             Shared.ShowCustomerRefAdditionalField = true;
             try
             {
-                Type("call +4587654321 " + wav + " in");
-                var prompt = Application.OpenForms.OfType<CustomerRefPrompt>().Single();
-                Type("end");
-                // The form lives on this thread, which has no message loop: it is used before any await.
-                System.Threading.Thread.Sleep(1000);
+                CustomerRefPrompt prompt = null;
+                UiContext.Send(_ =>
+                {
+                    Type("call +4587654321 " + wav + " in");
+                    prompt = Application.OpenForms.OfType<CustomerRefPrompt>().Single();
+                    Type("end");
+                }, null);
+                await Task.Delay(1000);
                 Assert.Empty(KeptCalls());
 
-                prompt.Controls["tb_ClientRef"].Text = " REF-42 ";
-                prompt.Controls["cmbx_Language"].Text = "Danish";
-                prompt.Controls["additionalField"].Text = "Order 7";
-                ((Button)prompt.Controls["btn_okay"]).PerformClick();
+                UiContext.Send(_ =>
+                {
+                    prompt.Controls["tb_ClientRef"].Text = " REF-42 ";
+                    prompt.Controls["cmbx_Language"].Text = "Danish";
+                    prompt.Controls["additionalField"].Text = "Order 7";
+                    ((Button)prompt.Controls["btn_okay"]).PerformClick();
+                }, null);
                 await TestFiles.WaitFor(() => Files("*.ccc_DONE").Length == 1);
                 CallDetails details = KeptCalls().Single().Item1;
                 Assert.Equal("REF-42", details.CustomerRef);
