@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the services that the tests, the library example and BradaNo use, all on 127.0.0.1:
-# MariaDB with the databases of 001_MelvoLorModels/Database.sql, and Azurite's blob service on port 10000.
+# MariaDB with the databases of MelvoLorModels/Database.sql, and Azurite's blob service on port 10000.
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! mariadb -e "SELECT 1" >/dev/null 2>&1; then
@@ -8,7 +8,7 @@ if ! mariadb -e "SELECT 1" >/dev/null 2>&1; then
 fi
 for db in CCMain CCMain_Staging CCCloud3 EvveriaBilling; do
   mariadb -e "CREATE DATABASE IF NOT EXISTS $db"
-  mariadb "$db" < 001_MelvoLorModels/Database.sql
+  mariadb "$db" < MelvoLorModels/Database.sql
 done
 mariadb -e "CREATE USER IF NOT EXISTS 'backend'@'127.0.0.1' IDENTIFIED BY 'backend'; GRANT ALL ON *.* TO 'backend'@'127.0.0.1';"
 
