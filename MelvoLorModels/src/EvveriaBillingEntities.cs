@@ -33,8 +33,7 @@ namespace MelvoLor.Models
         public virtual DbSet<UsagePlanUnitPricing> UsagePlanUnitPricings { get; set; }
         public virtual DbSet<BillingSite> BillingSites { get; set; }
     
-        internal
-        EvveriaBillingEntities(string billingDb, bool outputGenerateQueries) {
+        internal EvveriaBillingEntities(string billingDb, bool outputGenerateQueries) {
             string billingCS = Database.Connection.ConnectionString;
             billingCS = billingCS.Replace("catalog=billingDb", "catalog=" + billingDb);
             Database.Connection.ConnectionString = billingCS;

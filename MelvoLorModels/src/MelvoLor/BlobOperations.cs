@@ -145,7 +145,6 @@ namespace MelvoLor
         {
             CloudStorageAccount account = CloudStorageAccount.Parse(ConnectionString);
             CloudBlobClient client = account.CreateCloudBlobClient();
-            Stream blobData = stream;
 
             CloudBlobContainer container = client.GetContainerReference(ContainerName);
             // Creates the container on first save, so each customer's container appears with its
@@ -160,7 +159,7 @@ namespace MelvoLor
             blob.Properties.ContentType = contentType;
             // Uploads from the stream's current position and replaces any existing blob with the
             // same name.
-            blob.UploadFromStream(blobData);
+            blob.UploadFromStream(stream);
         }
     }
 }
