@@ -3,14 +3,14 @@
 # under xvfb-run where there is no display. Play calls by typing lines on standard input (see README.md).
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build 003_BradaNo/BradaNo.csproj -v q -nologo
+dotnet build BradaNo/BradaNo.csproj -v q -nologo
 dotnet build stubs/RecordingCloud/RecordingCloud.csproj -v q -nologo
 mono stubs/RecordingCloud/bin/Debug/net48/RecordingCloud.exe cloud-data > cloud-data.log 2>&1 &
 cloud=$!
 trap 'kill $cloud' EXIT
 export MONO_IOMAP=all
 if [ -n "${DISPLAY:-}" ]; then
-  mono 003_BradaNo/bin/Debug/net48/BradaNo.exe
+  mono BradaNo/bin/Debug/net48/BradaNo.exe
 else
-  xvfb-run -a mono 003_BradaNo/bin/Debug/net48/BradaNo.exe
+  xvfb-run -a mono BradaNo/bin/Debug/net48/BradaNo.exe
 fi
