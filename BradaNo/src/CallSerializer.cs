@@ -17,7 +17,6 @@ namespace BradaNo
             // Writes one "Key:value" line per field; a null value leaves nothing after the colon.
             string serializedCall = "";
 
-            serializedCall += "";
             serializedCall += "\nStartTime:" + call.StartTimeTemp;
             serializedCall += "\nEndTime:" + call.EndTime;
             serializedCall += "\nisIncoming:" + call.isIncoming;
