@@ -343,7 +343,7 @@ namespace IMVoiceRecorderActiveXLib {
     }
 
     /// <summary>
-    /// The event interface's members of the provider; the add and remove methods are in the other part.
+    /// The event interface's members of the provider; the add and remove methods are in _DIMVoiceRecorderActiveXEvents_EventProvider.cs.
     /// </summary>
     internal sealed partial class _DIMVoiceRecorderActiveXEvents_EventProvider
     {
