@@ -34,26 +34,26 @@ namespace IMVoiceRecorderActiveXLib {
         /// Each event method forwards its arguments to one delegate in the same order; a delegate
         /// holding several handlers runs them all, and the last one's ref writes win.
         /// </summary>
-        public void ConnectionEstablished(int a, int b, string c, int d)
+        public void ConnectionEstablished(int nConnId, int nClientProcessId, string strClientName, int nClientVersion)
         {
             if (m_ConnectionEstablishedDelegate != null) {
-                m_ConnectionEstablishedDelegate(a, b, c, d);
+                m_ConnectionEstablishedDelegate(nConnId, nClientProcessId, strClientName, nClientVersion);
                 return;
             }
         }
 
-        public void ConnectionLost(int a)
+        public void ConnectionLost(int nConnId)
         {
             if (m_ConnectionLostDelegate != null) {
-                m_ConnectionLostDelegate(a);
+                m_ConnectionLostDelegate(nConnId);
                 return;
             }
         }
 
-        public void CallButtonClicked(int a, string b, string c)
+        public void CallButtonClicked(int nConnId, string strButtonName, string strOtherParty)
         {
             if (m_CallButtonClickedDelegate != null) {
-                m_CallButtonClickedDelegate(a, b, c);
+                m_CallButtonClickedDelegate(nConnId, strButtonName, strOtherParty);
                 return;
             }
         }
@@ -63,36 +63,36 @@ namespace IMVoiceRecorderActiveXLib {
         /// a string the component reads after the call; with no handler both come back unchanged
         /// from what the component sent.
         /// </summary>
-        public void ConversationStart(int a, int b, string c, string d, ref IMVoiceRecorderActiveXLib.eConversationStartAction e, ref string f)
+        public void ConversationStart(int nConnId, int nId, string strLocalParty, string strOtherParty, ref IMVoiceRecorderActiveXLib.eConversationStartAction eAction, ref string strFileName)
         {
             if (m_ConversationStartDelegate != null) {
-                // Passing e and f on by ref lets the handler's assignments reach the component's
-                // own variables rather than local copies.
-                m_ConversationStartDelegate(a, b, c, d, ref e, ref f);
+                // Passing eAction and strFileName on by ref lets the handler's assignments reach the
+                // component's own variables rather than local copies.
+                m_ConversationStartDelegate(nConnId, nId, strLocalParty, strOtherParty, ref eAction, ref strFileName);
                 return;
             }
         }
 
-        public void ConversationEnd(int a, int b, string c)
+        public void ConversationEnd(int nConnId, int nId, string strFileName)
         {
             if (m_ConversationEndDelegate != null) {
-                m_ConversationEndDelegate(a, b, c);
+                m_ConversationEndDelegate(nConnId, nId, strFileName);
                 return;
             }
         }
 
-        public void ConversationStream(int a, int b, int c)
+        public void ConversationStream(int nConnId, int nId, int nSamplesCount)
         {
             if (m_ConversationStreamDelegate != null) {
-                m_ConversationStreamDelegate(a, b, c);
+                m_ConversationStreamDelegate(nConnId, nId, nSamplesCount);
                 return;
             }
         }
 
-        public void LogMessage(int a, string b)
+        public void LogMessage(int nLevel, string strMessage)
         {
             if (m_LogMessageDelegate != null) {
-                m_LogMessageDelegate(a, b);
+                m_LogMessageDelegate(nLevel, strMessage);
                 return;
             }
         }

@@ -22,7 +22,7 @@ namespace IMVoiceRecorderActiveXLib
 			// container. It is used only for this lookup.
 			Guid tmpGUID = new Guid(new byte[]{0x97, 0x7b, 0xf9, 0xfd, 0x37, 0x86, 0xf5, 0x4b, 0xae, 0x4d, 0x85, 0x92, 0x81, 0x16, 0x99, 0x72});
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			// Init replaces the sink list, so it must run only while no connection point is held.
 			// The add methods ensure this by checking m_ConnectionPoint for null first.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
